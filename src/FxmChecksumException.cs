@@ -1,5 +1,6 @@
 using MELSALIO.FXM.Interop.Interfaces;
 using System;
+using System.Runtime.Serialization;
 
 namespace MELSALIO.FXM.Exceptions
 {
@@ -16,6 +17,16 @@ namespace MELSALIO.FXM.Exceptions
         /// <param name="details">The exception details.</param>
         public FxmChecksumException(string message, string details) :
             base(message, details)
+        {
+        }
+
+        /// <summary>
+        /// Create an instance of FxmChecksumException.
+        /// </summary>
+        /// <param name="info">Serialization info.</param>
+        /// <param name="context">Streaming context.</param>
+        public FxmChecksumException(SerializationInfo info, StreamingContext context) :
+            base(info, context)
         {
         }
     }
